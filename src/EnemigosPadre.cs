@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class EnemigosPadre : MonoBehaviour
+{
+    public GameObject personaje = null;
+}

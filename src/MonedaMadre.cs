@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class MonedaMadre : MonoBehaviour
+{
+    public GameObject contadorMonedas;
+
+
+}
