@@ -58,6 +58,7 @@ namespace UnityEngine
             {
                 Awake(script);
             }
+            StartScripts();
         }
 
         public static void PressKey(KeyCode key) => keysDown.Add(key);
@@ -67,7 +68,7 @@ namespace UnityEngine
 
         public static void Click(GameObject target)
         {
-            // A click comes in a frame, after the scripts that just appeared have started.
+            // A click comes in a frame, after the scripts that just showed have started.
             StartScripts();
             Button button = target.GetComponent<Button>();
             if (target.activeInHierarchy && button.enabled && button.interactable)
