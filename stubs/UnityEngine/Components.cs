@@ -78,7 +78,7 @@ namespace UnityEngine.UI
         }
 
         public bool interactable { get; set; } = true;
-        public ButtonClickedEvent onClick { get; set; } = new ButtonClickedEvent();
+        public ButtonClickedEvent onClick { get; } = new ButtonClickedEvent();
     }
 }
 
