@@ -49,11 +49,14 @@ public abstract class Partida : IDisposable
         EngineHost.Step();
     }
 
-    protected static void Tap()
+    protected static void Tap(int veces = 1)
     {
-        EngineHost.PressButton("Jump");
-        EngineHost.PressMouseButton(0);
-        EngineHost.Step();
+        for (int i = 0; i < veces; i++)
+        {
+            EngineHost.PressButton("Jump");
+            EngineHost.PressMouseButton(0);
+            EngineHost.Step();
+        }
     }
 
     protected static void Escape()
@@ -102,10 +105,7 @@ public abstract class Partida : IDisposable
     {
         Iniciar();
         Ir("BotonJugar", "Button 1", "B1_1");
-        for (int i = 0; i < 10; i++)
-        {
-            Tap();
-        }
+        Tap(10);
         Assert.Equal("Nivel1_1", EngineHost.SceneName);
         EngineHost.Step();
         EngineHost.Played.Clear();

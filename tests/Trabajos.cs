@@ -142,10 +142,7 @@ public class Trabajos : Partida
         Ir("BotonJugar", "Button 1", "B1_1");
         Assert.Equal(54, GameObject.Find("Story").GetComponent<TMPro.TextMeshProUGUI>().fontSize);
         Assert.StartsWith("A long time ago", Texto("Story"));
-        for (int i = 0; i < 9; i++)
-        {
-            Tap();
-        }
+        Tap(9);
         Assert.True(Activo("TapJump"));
         Assert.Equal("", Texto("Story"));
 
@@ -165,10 +162,7 @@ public class Trabajos : Partida
         Iniciar();
         EngineHost.LoadScene("Story_Final");
         EngineHost.Step();
-        for (int i = 0; i < 8; i++)
-        {
-            Tap();
-        }
+        Tap(8);
         Assert.Equal("And the lemur wasn't angry anymore.", Texto("Story"));
 
         Tap();
@@ -185,16 +179,10 @@ public class Trabajos : Partida
         Click("BotonStory");
         Assert.Equal("Full_Story", EngineHost.SceneName);
         Assert.False(Activo("Bear"));
-        for (int i = 0; i < 45; i++)
-        {
-            Tap();
-        }
+        Tap(45);
         Assert.StartsWith("And there, at the end of the road", Texto("Story"));
         Assert.True(Activo("Bear"));
-        for (int i = 0; i < 8; i++)
-        {
-            Tap();
-        }
+        Tap(8);
         Assert.Equal("And the lemur wasn't angry anymore.", Texto("Story"));
 
         Tap();
