@@ -201,7 +201,7 @@ public static class Escenas
         return caja;
     }
 
-    // Todos los niveles: suelo con un foso, monedas, una fosa y un halcón, y la meta al final
+    // Todos los niveles: suelo con un foso, 58 monedas, una fosa y un halcón, y la meta al final
     static void Nivel(int mundo, int nivel)
     {
         GameObject contadorMonedas = Objeto("ContadorMonedas");
@@ -250,9 +250,13 @@ public static class Escenas
         GameObject monedas = Objeto("Monedas");
         monedas.AddComponent<AudioSource>();
         monedas.AddComponent<MonedaMadre>().contadorMonedas = contadorMonedas;
-        foreach (float x in new[] { 5f, 8f, 11f })
+        // Una fila de monedas a la altura del jugador, una por unidad, de x 8 a 69 salvo sobre el foso
+        for (int x = 8; x <= 69; x++)
         {
-            Caja("Moneda", x, 1, 0.5f, 0.5f, true, monedas).AddComponent<Moneda>();
+            if (x < 20 || x > 23)
+            {
+                Caja("Moneda", x, 1, 0.5f, 0.5f, true, monedas).AddComponent<Moneda>();
+            }
         }
 
         GameObject enemigos = Objeto("Enemigos");

@@ -121,6 +121,9 @@ public static class Program
             Vector3 posicion = player.transform.position;
             Console.WriteLine("  player: x " + posicion.x.ToString("0.00") + ", y " + posicion.y.ToString("0.00")
                 + ", IsJumping " + animator.GetBool("IsJumping") + ", IsHurt " + animator.GetBool("IsHurt") + ", IsCrouching " + animator.GetBool("IsCrouching"));
+            Console.WriteLine("  camera: x " + GameObject.Find("Main Camera").transform.position.x.ToString("0.00"));
+            string enemigos = string.Join(", ", new[] { "Fossa", "Halcon" }.Select(GameObject.Find).Where(e => e != null).Select(e => e.name + " x " + e.transform.position.x.ToString("0.00")));
+            Console.WriteLine("  enemies: " + enemigos);
         }
     }
 }

@@ -1,6 +1,7 @@
 // One test for each job of ../shared/JOBS.md, driven as the start drives the game.
 using System;
 using System.IO;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -242,11 +243,11 @@ public class Trabajos : Partida
     {
         JugarNivel1_1();
 
-        HastaQue(() => Player.transform.position.x > 12);
+        HastaQue(() => Player.transform.position.x > 19.5f);
 
-        Assert.Equal("3", Texto("ContadorMonedas"));
-        Assert.False(Activo("Moneda"));
-        Assert.Equal(3, Sonidos("Monedas"));
+        Assert.Equal("12", Texto("ContadorMonedas"));
+        Assert.Equal(46, EngineHost.Objects.Count(o => o.name == "Moneda"));
+        Assert.Equal(12, Sonidos("Monedas"));
     }
 
     [Fact]
@@ -296,15 +297,15 @@ public class Trabajos : Partida
 
         HastaQue(() => Activo("recuadroVictoria"));
 
-        Assert.True(Activo("textoVictoria") && Activo("Estrellas1"));
-        Assert.False(Activo("Estrellas2") || Activo("Estrellas3"));
+        Assert.True(Activo("textoVictoria") && Activo("Estrellas3"));
+        Assert.False(Activo("Estrellas1") || Activo("Estrellas2"));
         Assert.Equal(1, Sonidos("YouWon"));
         Assert.True(Datos.n1_1Passed);
-        Assert.Equal(1, Datos.n1_1Stars);
+        Assert.Equal(3, Datos.n1_1Stars);
         Assert.InRange(Datos.n1_1BestTime, 8f, 9f);
         Assert.Contains("\"n1_1Passed\":true", File.ReadAllText(Guardado));
         Click("BotonNiveles");
-        Assert.True(Activo("Img1_Estrellas1"));
+        Assert.True(Activo("Img1_Estrellas3"));
         Assert.Equal("0:08", Texto("Tiempo1_1"));
         Assert.True(Pulsable("B1_2"));
     }
