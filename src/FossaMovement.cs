@@ -29,7 +29,7 @@ public class FossaMovement : MonoBehaviour
             if ((transform.position.x >= posXinicio + alcance) || (transform.position.x < posXinicio))
             {
                 sentido = sentido * -1;
-                transform.localScale = new Vector3(transform.localScale.x * 1, transform.localScale.y, transform.localScale.z);
+                transform.localScale = new Vector3(transform.localScale.x * -1, transform.localScale.y, transform.localScale.z);
             }
         }
         else

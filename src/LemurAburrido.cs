@@ -16,7 +16,7 @@ public class LemurAburrido : MonoBehaviour
         tiempo = animator.GetFloat("TiempoPasado") + Time.deltaTime;
         animator.SetFloat("TiempoPasado", tiempo);
         if(tiempo >= 5){
-            random = (int)Random.Range(-7.0f, -4.0f);
+            random = Random.Range(-7, -3);
             animator.SetFloat("TiempoPasado", random);
         }
     }

@@ -275,6 +275,22 @@ public class Trabajos : Partida
     }
 
     [Fact]
+    public void UnaFossaQueEmpiezaHaciaLaDerechaSeGiraEnCadaExtremo()
+    {
+        JugarNivel1_1();
+        GameObject otra = new GameObject("FossaDerecha");
+        otra.transform.position = new Vector3(40, 0.5f, 0);
+        FossaMovement fossa = otra.AddComponent<FossaMovement>();
+        fossa.sentido = 1;
+        fossa.alcance = 1;
+
+        HastaQue(() => fossa.sentido < 0);
+        Assert.Equal(-1, otra.transform.localScale.x);
+        HastaQue(() => fossa.sentido > 0);
+        Assert.Equal(1, otra.transform.localScale.x);
+    }
+
+    [Fact]
     public void CaerAlFosoLlevaAGameOver()
     {
         JugarNivel1_1();

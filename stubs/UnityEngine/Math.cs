@@ -65,5 +65,10 @@ namespace UnityEngine
         {
             return minInclusive + (float)generator.NextDouble() * (maxInclusive - minInclusive);
         }
+
+        public static int Range(int minInclusive, int maxExclusive)
+        {
+            return generator.Next(minInclusive, maxExclusive);
+        }
     }
 }
