@@ -192,7 +192,7 @@ public class ControladorNiveles_M1 : MonoBehaviour
                 Img1_Estrellas3.SetActive(true);
             }
             // The best time goes through SegundosATiempo; for example, 83.6 seconds shows as 1:23.
-            Tiempo1_1.GetComponent<TextMeshProUGUI>().text = string.Empty+SegundosATiempo(n1_1BestTime);
+            Tiempo1_1.GetComponent<TextMeshProUGUI>().text = SegundosATiempo(n1_1BestTime);
         }
         
         if(!n1_2Passed){
@@ -206,7 +206,7 @@ public class ControladorNiveles_M1 : MonoBehaviour
             }if(n1_2Stars>=3){
                 Img2_Estrellas3.SetActive(true);
             }
-            Tiempo1_2.GetComponent<TextMeshProUGUI>().text = string.Empty+SegundosATiempo(n1_2BestTime);
+            Tiempo1_2.GetComponent<TextMeshProUGUI>().text = SegundosATiempo(n1_2BestTime);
         }
 
         if(!n1_3Passed){
@@ -220,7 +220,7 @@ public class ControladorNiveles_M1 : MonoBehaviour
             }if(n1_3Stars>=3){
                 Img3_Estrellas3.SetActive(true);
             }
-            Tiempo1_3.GetComponent<TextMeshProUGUI>().text = string.Empty+SegundosATiempo(n1_3BestTime);
+            Tiempo1_3.GetComponent<TextMeshProUGUI>().text = SegundosATiempo(n1_3BestTime);
         }
 
         if(!n1_4Passed){
@@ -234,7 +234,7 @@ public class ControladorNiveles_M1 : MonoBehaviour
             }if(n1_4Stars>=3){
                 Img4_Estrellas3.SetActive(true);
             }
-            Tiempo1_4.GetComponent<TextMeshProUGUI>().text = string.Empty+SegundosATiempo(n1_4BestTime);
+            Tiempo1_4.GetComponent<TextMeshProUGUI>().text = SegundosATiempo(n1_4BestTime);
         }
 
         // Level 1_5 follows the same rule; ControladorMundos reads the same LemurData.n1_5Passed
@@ -250,7 +250,7 @@ public class ControladorNiveles_M1 : MonoBehaviour
             }if(n1_5Stars>=3){
                 Img5_Estrellas3.SetActive(true);
             }
-            Tiempo1_5.GetComponent<TextMeshProUGUI>().text = string.Empty+SegundosATiempo(n1_5BestTime);
+            Tiempo1_5.GetComponent<TextMeshProUGUI>().text = SegundosATiempo(n1_5BestTime);
         }
         
     }

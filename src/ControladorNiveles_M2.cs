@@ -177,7 +177,7 @@ public class ControladorNiveles_M2 : MonoBehaviour
             if(n2_1Stars == 1) {Img1_Estrellas1.SetActive(true);}
             if(n2_1Stars == 2) {Img1_Estrellas2.SetActive(true);}
             if(n2_1Stars >= 3) {Img1_Estrellas3.SetActive(true);}
-            Tiempo2_1.GetComponent<TextMeshProUGUI>().text = "" + SegundosATiempo(n2_1BestTime);
+            Tiempo2_1.GetComponent<TextMeshProUGUI>().text = SegundosATiempo(n2_1BestTime);
 
         } if( n2_2Passed == false ) {
             Img2_Estrellas0.SetActive(true);
@@ -188,7 +188,7 @@ public class ControladorNiveles_M2 : MonoBehaviour
             if(n2_2Stars == 1) {Img2_Estrellas1.SetActive(true);}
             if(n2_2Stars == 2) {Img2_Estrellas2.SetActive(true);}
             if(n2_2Stars >= 3) {Img2_Estrellas3.SetActive(true);}
-            Tiempo2_2.GetComponent<TextMeshProUGUI>().text = "" + SegundosATiempo(n2_2BestTime);
+            Tiempo2_2.GetComponent<TextMeshProUGUI>().text = SegundosATiempo(n2_2BestTime);
 
         } if( n2_3Passed == false ) {
             Img3_Estrellas0.SetActive(true);
@@ -199,7 +199,7 @@ public class ControladorNiveles_M2 : MonoBehaviour
             if(n2_3Stars == 1) {Img3_Estrellas1.SetActive(true);}
             if(n2_3Stars == 2) {Img3_Estrellas2.SetActive(true);}
             if(n2_3Stars >= 3) {Img3_Estrellas3.SetActive(true);}
-            Tiempo2_3.GetComponent<TextMeshProUGUI>().text = "" + SegundosATiempo(n2_3BestTime);
+            Tiempo2_3.GetComponent<TextMeshProUGUI>().text = SegundosATiempo(n2_3BestTime);
 
         } if( n2_4Passed == false ) {
             Img4_Estrellas0.SetActive(true);
@@ -210,7 +210,7 @@ public class ControladorNiveles_M2 : MonoBehaviour
             if(n2_4Stars == 1) {Img4_Estrellas1.SetActive(true);}
             if(n2_4Stars == 2) {Img4_Estrellas2.SetActive(true);}
             if(n2_4Stars >= 3) {Img4_Estrellas3.SetActive(true);}
-            Tiempo2_4.GetComponent<TextMeshProUGUI>().text = "" + SegundosATiempo(n2_4BestTime);
+            Tiempo2_4.GetComponent<TextMeshProUGUI>().text = SegundosATiempo(n2_4BestTime);
 
         } if( n2_5Passed == false ) {
             Img5_Estrellas0.SetActive(true);
@@ -221,7 +221,7 @@ public class ControladorNiveles_M2 : MonoBehaviour
             if(n2_5Stars == 1) {Img5_Estrellas1.SetActive(true);}
             if(n2_5Stars == 2) {Img5_Estrellas2.SetActive(true);}
             if(n2_5Stars >= 3) {Img5_Estrellas3.SetActive(true);}
-            Tiempo2_5.GetComponent<TextMeshProUGUI>().text = "" + SegundosATiempo(n2_5BestTime);
+            Tiempo2_5.GetComponent<TextMeshProUGUI>().text = SegundosATiempo(n2_5BestTime);
         }
     }
 

@@ -175,7 +175,7 @@ public class ControladorNiveles_M3 : MonoBehaviour
             if(n3_1Stars == 1) {Img1_Estrellas1.SetActive(true);}
             if(n3_1Stars == 2) {Img1_Estrellas2.SetActive(true);}
             if(n3_1Stars >= 3) {Img1_Estrellas3.SetActive(true);}
-            Tiempo3_1.GetComponent<TextMeshProUGUI>().text = "" + SegundosATiempo(n3_1BestTime);
+            Tiempo3_1.GetComponent<TextMeshProUGUI>().text = SegundosATiempo(n3_1BestTime);
 
         } if( n3_2Passed == false ) {
             Img2_Estrellas0.SetActive(true);
@@ -186,7 +186,7 @@ public class ControladorNiveles_M3 : MonoBehaviour
             if(n3_2Stars == 1) {Img2_Estrellas1.SetActive(true);}
             if(n3_2Stars == 2) {Img2_Estrellas2.SetActive(true);}
             if(n3_2Stars >= 3) {Img2_Estrellas3.SetActive(true);}
-            Tiempo3_2.GetComponent<TextMeshProUGUI>().text = "" + SegundosATiempo(n3_2BestTime);
+            Tiempo3_2.GetComponent<TextMeshProUGUI>().text = SegundosATiempo(n3_2BestTime);
 
         } if( n3_3Passed == false ) {
             Img3_Estrellas0.SetActive(true);
@@ -197,7 +197,7 @@ public class ControladorNiveles_M3 : MonoBehaviour
             if(n3_3Stars == 1) {Img3_Estrellas1.SetActive(true);}
             if(n3_3Stars == 2) {Img3_Estrellas2.SetActive(true);}
             if(n3_3Stars >= 3) {Img3_Estrellas3.SetActive(true);}
-            Tiempo3_3.GetComponent<TextMeshProUGUI>().text = "" + SegundosATiempo(n3_3BestTime);
+            Tiempo3_3.GetComponent<TextMeshProUGUI>().text = SegundosATiempo(n3_3BestTime);
 
         } if( n3_4Passed == false ) {
             Img4_Estrellas0.SetActive(true);
@@ -208,7 +208,7 @@ public class ControladorNiveles_M3 : MonoBehaviour
             if(n3_4Stars == 1) {Img4_Estrellas1.SetActive(true);}
             if(n3_4Stars == 2) {Img4_Estrellas2.SetActive(true);}
             if(n3_4Stars >= 3) {Img4_Estrellas3.SetActive(true);}
-            Tiempo3_4.GetComponent<TextMeshProUGUI>().text = "" + SegundosATiempo(n3_4BestTime);
+            Tiempo3_4.GetComponent<TextMeshProUGUI>().text = SegundosATiempo(n3_4BestTime);
 
         } if( n3_5Passed == false ) {
             Img5_Estrellas0.SetActive(true);
@@ -219,7 +219,7 @@ public class ControladorNiveles_M3 : MonoBehaviour
             if(n3_5Stars == 1) {Img5_Estrellas1.SetActive(true);}
             if(n3_5Stars == 2) {Img5_Estrellas2.SetActive(true);}
             if(n3_5Stars >= 3) {Img5_Estrellas3.SetActive(true);}
-            Tiempo3_5.GetComponent<TextMeshProUGUI>().text = "" + SegundosATiempo(n3_5BestTime);
+            Tiempo3_5.GetComponent<TextMeshProUGUI>().text = SegundosATiempo(n3_5BestTime);
         }
     }
 

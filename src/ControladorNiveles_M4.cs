@@ -163,7 +163,7 @@ public class ControladorNiveles_M4 : MonoBehaviour
             {
                 Img1_Estrellas3.SetActive(true);
             }
-            Tiempo4_1.GetComponent<TextMeshProUGUI>().text = "" + SegundosATiempo(n4_1BestTime);
+            Tiempo4_1.GetComponent<TextMeshProUGUI>().text = SegundosATiempo(n4_1BestTime);
         }
 
         if (!n4_2Passed)
@@ -185,7 +185,7 @@ public class ControladorNiveles_M4 : MonoBehaviour
             {
                 Img2_Estrellas3.SetActive(true);
             }
-            Tiempo4_2.GetComponent<TextMeshProUGUI>().text = "" + SegundosATiempo(n4_2BestTime);
+            Tiempo4_2.GetComponent<TextMeshProUGUI>().text = SegundosATiempo(n4_2BestTime);
         }
 
         if (!n4_3Passed)
@@ -207,7 +207,7 @@ public class ControladorNiveles_M4 : MonoBehaviour
             {
                 Img3_Estrellas3.SetActive(true);
             }
-            Tiempo4_3.GetComponent<TextMeshProUGUI>().text = "" + SegundosATiempo(n4_3BestTime);
+            Tiempo4_3.GetComponent<TextMeshProUGUI>().text = SegundosATiempo(n4_3BestTime);
         }
 
         if (!n4_4Passed)
@@ -229,7 +229,7 @@ public class ControladorNiveles_M4 : MonoBehaviour
             {
                 Img4_Estrellas3.SetActive(true);
             }
-            Tiempo4_4.GetComponent<TextMeshProUGUI>().text = "" + SegundosATiempo(n4_4BestTime);
+            Tiempo4_4.GetComponent<TextMeshProUGUI>().text = SegundosATiempo(n4_4BestTime);
         }
 
         if (!n4_5Passed)
@@ -251,7 +251,7 @@ public class ControladorNiveles_M4 : MonoBehaviour
             {
                 Img5_Estrellas3.SetActive(true);
             }
-            Tiempo4_5.GetComponent<TextMeshProUGUI>().text = "" + SegundosATiempo(n4_5BestTime);
+            Tiempo4_5.GetComponent<TextMeshProUGUI>().text = SegundosATiempo(n4_5BestTime);
         }
     }
 

@@ -163,7 +163,7 @@ public class ControladorNiveles_M5 : MonoBehaviour
             {
                 Img1_Estrellas3.SetActive(true);
             }
-            Tiempo5_1.GetComponent<TextMeshProUGUI>().text = "" + SegundosATiempo(n5_1BestTime);
+            Tiempo5_1.GetComponent<TextMeshProUGUI>().text = SegundosATiempo(n5_1BestTime);
         }
 
         if (!n5_2Passed)
@@ -185,7 +185,7 @@ public class ControladorNiveles_M5 : MonoBehaviour
             {
                 Img2_Estrellas3.SetActive(true);
             }
-            Tiempo5_2.GetComponent<TextMeshProUGUI>().text = "" + SegundosATiempo(n5_2BestTime);
+            Tiempo5_2.GetComponent<TextMeshProUGUI>().text = SegundosATiempo(n5_2BestTime);
         }
 
         if (!n5_3Passed)
@@ -207,7 +207,7 @@ public class ControladorNiveles_M5 : MonoBehaviour
             {
                 Img3_Estrellas3.SetActive(true);
             }
-            Tiempo5_3.GetComponent<TextMeshProUGUI>().text = "" + SegundosATiempo(n5_3BestTime);
+            Tiempo5_3.GetComponent<TextMeshProUGUI>().text = SegundosATiempo(n5_3BestTime);
         }
 
         if (!n5_4Passed)
@@ -229,7 +229,7 @@ public class ControladorNiveles_M5 : MonoBehaviour
             {
                 Img4_Estrellas3.SetActive(true);
             }
-            Tiempo5_4.GetComponent<TextMeshProUGUI>().text = "" + SegundosATiempo(n5_4BestTime);
+            Tiempo5_4.GetComponent<TextMeshProUGUI>().text = SegundosATiempo(n5_4BestTime);
         }
 
         if (!n5_5Passed)
@@ -251,7 +251,7 @@ public class ControladorNiveles_M5 : MonoBehaviour
             {
                 Img5_Estrellas3.SetActive(true);
             }
-            Tiempo5_5.GetComponent<TextMeshProUGUI>().text = "" + SegundosATiempo(n5_5BestTime);
+            Tiempo5_5.GetComponent<TextMeshProUGUI>().text = SegundosATiempo(n5_5BestTime);
         }
     }
 
